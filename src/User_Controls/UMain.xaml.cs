@@ -45,7 +45,7 @@ namespace SetSpellcheck.User_Controls {
             String val = "FALSE";
 
             try {
-                Registry.CurrentUser.CreateSubKey("SOFTWARE\\Talsatec Software");
+                Registry.CurrentUser.CreateSubKey("SOFTWARE\\Talsatec Software")?.Dispose();
                 Object valObj = Registry.GetValue("HKEY_CURRENT_USER\\Software\\Talsatec Software", "DisableSpellcheck", "FALSE");
                 if (valObj != null)
                     val = valObj.ToString();
