@@ -45,8 +45,8 @@ namespace SetSpellcheck.User_Controls {
             String val = "FALSE";
 
             try {
-                Registry.CurrentUser.CreateSubKey("SOFTWARE\\Talsatec Software")?.Dispose();
-                Object valObj = Registry.GetValue("HKEY_CURRENT_USER\\Software\\Talsatec Software", "DisableSpellcheck", "FALSE");
+                Registry.CurrentUser.CreateSubKey(Constants.gRoot)?.Dispose();
+                Object valObj = Registry.GetValue("HKEY_CURRENT_USER\\Software\\Talsatec Software", Constants.gDisabledKey, "FALSE");
                 if (valObj != null)
                     val = valObj.ToString();
             } catch {
